@@ -47,7 +47,9 @@ namespace MCIControl
 
         private void trackBar1_Scroll(object sender, EventArgs e)
         {
-            
+            _parent._caller.trackBar1.Value = trackBar1.Value;
+            _parent._caller.trackBar1_Scroll(null, null);
+            _controlpanelbusy = true;
         }
 
         private void labelToStart_Click(object sender, EventArgs e)

@@ -293,9 +293,8 @@ namespace MCIControl
             // right by 10 to get 1536, then divided by 1024 to give "1.5 MB".
             var sign = len < 0 ? "-" : "";
             double readable = (len < 0 ? -len : len);
+            len = (len < 0 ? -len : len);
             string suffix;
-            // The thresholds test the signed len, so a negative length always falls through to the
-            // byte branch.
             if (len >= 0x1000000000000000) // Exabyte
             {
                 suffix = "EB";
@@ -1202,6 +1201,12 @@ namespace MCIControl
                     int _length = Int32.Parse(GetPlayLength());
                     ChangeTrackerValue(_position);
                     labelPlayStatus.Text = _position + " " + _length;
+                    if ((_viewer != null) && _viewer.IsInit)
+                    {
+                        _viewer._frmOverlay.trackBar1.Maximum = trackBar1.Maximum;
+                        _viewer._frmOverlay.trackBar1.Value = trackBar1.Value;
+                        _viewer._frmOverlay.labelPlayStatus.Text = labelPlayStatus.Text;
+                    }
                     if (PositionChangedEvent != null)
                         PositionChangedEvent(this, new EventArgs()); 
                     #endregion
@@ -1238,6 +1243,8 @@ namespace MCIControl
                     _viewer = null;
                 }
                 _viewer = new FormViewer(_alias, _display_handle, _display_rect, this);
+                _viewer._frmOverlay.trackBar1.Maximum = trackBar1.Maximum;
+                _viewer._frmOverlay.trackBar1.Value = trackBar1.Value;
                 int handle = (int)_viewer.Handle;
                 // Redirects the video output into the viewer form's window. The rectangle taken
                 // before this is passed so the viewer can size itself.

@@ -43,7 +43,7 @@ namespace NumericDataGen
             get { return _swing; }
             set
             {
-                if (value >= 0 || value <= 100)
+                if (value >= 0 && value <= 100)
                 {
                     _swing = value;
                 }
