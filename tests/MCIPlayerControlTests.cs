@@ -282,6 +282,11 @@ namespace Tests
                 Assert.Equal(FormBorderStyle.None, viewer.FormBorderStyle);
                 viewer.FormViewer_KeyUp(null, new KeyEventArgs(Keys.F11));
                 Assert.Equal(FormBorderStyle.Sizable, viewer.FormBorderStyle);
+                string capture = MessageShownBy(() => viewer.FormViewer_KeyUp(null, new KeyEventArgs(Keys.P))).Split(' ')[2];
+                string jpeg = Path.Combine(Application.StartupPath, capture);
+                using (Image image = Image.FromFile(jpeg))
+                    Assert.Equal(viewer.Size, image.Size);
+                File.Delete(jpeg);
 
                 // The overlay's bar seeks, and follows the video while it plays.
                 overlay.trackBar1.Value = 6;

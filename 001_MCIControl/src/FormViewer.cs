@@ -158,7 +158,7 @@ namespace MCIControl
                 try
                 {
                     Image img = sc.CaptureWindow(this.Handle);
-                    img.Save(Application.StartupPath + "\\" + ststr + "_" + _nextnum + ".jpg",
+                    img.Save(System.IO.Path.Combine(Application.StartupPath, ststr + "_" + _nextnum + ".jpg"),
                              System.Drawing.Imaging.ImageFormat.Jpeg);
 
                     MessageBox.Show("Capture to " + ststr + "_" + _nextnum + ".jpg" +
