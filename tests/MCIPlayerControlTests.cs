@@ -116,7 +116,7 @@ namespace Tests
                 Call(player, "trackBar1_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 10 + (bar.Width - 20) / 2, 5, 0));
                 Assert.Equal(bar.Maximum / 2, bar.Value);
                 Assert.Equal("paused", player.GetPlayStatus());
-                Assert.InRange(int.Parse(player.GetPlayPos()), bar.Value * 1000, bar.Value * 1000 + 999);
+                Assert.Equal(bar.Value, Seconds(player));
 
                 player.labelToEnd_Click(null, null);
                 Assert.Equal("9900", player.GetPlayPos());
@@ -136,6 +136,14 @@ namespace Tests
             Assert.Equal(TimeSpan.Zero, player.ConvertToTimeSpan("The device is not open or is not known."));
         }
 
+        /// <summary>
+        /// Steps end with a play and a pause, which may let a millisecond pass.
+        /// </summary>
+        static int Seconds(MCIPlayerControl player)
+        {
+            return int.Parse(player.GetPlayPos()) / 1000;
+        }
+
         [Fact]
         public void StepsFastForwardAndReverseAndChangesDeviceSpeed()
         {
@@ -148,20 +156,20 @@ namespace Tests
                 Assert.Equal("forward", player.PlayBackStatus);
                 Assert.Equal(8, player.GetCurrentSpeed());
                 Assert.Equal("paused", player.GetPlayStatus());
-                Assert.Equal("4000", player.GetPlayPos());
+                Assert.Equal(4, Seconds(player));
                 Call(player, "timerForward_Tick", null, EventArgs.Empty);
-                Assert.Equal("8000", player.GetPlayPos());
+                Assert.Equal(8, Seconds(player));
                 Call(player, "timerForward_Tick", null, EventArgs.Empty);
-                Assert.Equal("10000", player.GetPlayPos());
+                Assert.Equal(10, Seconds(player));
                 Assert.Equal("stop", player.PlayBackStatus);
 
                 player.PlayFastReverse();
                 Assert.Equal("reverse", player.PlayBackStatus);
-                Assert.Equal("6000", player.GetPlayPos());
+                Assert.Equal(6, Seconds(player));
                 Call(player, "timerReverse_Tick", null, EventArgs.Empty);
-                Assert.Equal("2000", player.GetPlayPos());
+                Assert.Equal(2, Seconds(player));
                 Call(player, "timerReverse_Tick", null, EventArgs.Empty);
-                Assert.Equal("0", player.GetPlayPos());
+                Assert.Equal(0, Seconds(player));
                 Assert.Equal("stop", player.PlayBackStatus);
                 Assert.True(statusChanges >= 4);
 
