@@ -176,10 +176,9 @@ int mciSendString(const char *command, char *ret, int len, void *callback)
         d->destination = r;
     } else if (!strcasecmp(verb, "status")) {
         char number[32];
-        const char *text = number;
         const char *names[] = { "length", "position", "window handle", "nominal frame rate", "play speed" };
         long values[] = { d->length, d->position, d->handle, d->frame_rate, d->speed };
-        text = !strcasecmp(rest, "mode") ? modes[d->mode]
+        const char *text = !strcasecmp(rest, "mode") ? modes[d->mode]
             : !strcasecmp(rest, "audio") ? (d->audio ? "on" : "off") : NULL;
         for (int i = 0; !text && i < 5; i++)
             if (!strcasecmp(rest, names[i]))
