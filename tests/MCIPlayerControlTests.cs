@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MCIControl;
 using Xunit;
@@ -32,6 +33,10 @@ namespace Tests
                 player.Alias = 2;
                 Assert.True(player.LoadMediaFile());
                 Assert.Equal("stopped", Send("status 2 mode"));
+
+                // A second control opens its own device while the first is open.
+                using (Host second = new Host(load: false))
+                    Assert.True(second.Player.LoadMediaFile(host.File, 3, false));
             }
         }
 
@@ -193,7 +198,29 @@ namespace Tests
                 Assert.Equal("250", player.GetPlaySpeed());
                 player.labelSlowMotion_Click(null, null);
                 Assert.Equal("1000", player.GetPlaySpeed());
+
+                // Closing the file, or a failed open in its place, ends stepping; disposing the
+                // control stops its timers.
+                player.SeekPlayPosition(0);
+                player.PlayFastForward();
+                player.CloseMediaFile();
+                Assert.Equal("stop", player.PlayBackStatus);
+                Assert.False(Timer(player, "timerForward").Enabled);
+                Assert.True(player.LoadMediaFile(host.File, 1, false));
+                player.SeekPlayPosition(8000);
+                player.PlayFastReverse();
+                string text = TempFile("0,0,0");
+                Assert.False(player.LoadMediaFile(text, 1, false));
+                File.Delete(text);
+                Assert.False(Timer(player, "timerReverse").Enabled);
+                host.Form.Dispose();
+                Assert.False(Timer(player, "timer1").Enabled);
             }
+        }
+
+        static Timer Timer(MCIPlayerControl player, string name)
+        {
+            return (Timer)typeof(MCIPlayerControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player);
         }
 
         [Fact]

@@ -125,16 +125,19 @@ namespace MCIControl
         private void labelToEnd_Click(object sender, EventArgs e)
         {
             _parent._caller.labelToEnd_Click(null, null);
+            _controlpanelbusy = true;
         }
 
         private void labelSlowMotion_Click(object sender, EventArgs e)
         {
             _parent._caller.labelSlowMotion_Click(null, null);
+            _controlpanelbusy = true;
         }
 
         private void labelFastForward_Click(object sender, EventArgs e)
         {
             _parent._caller.labelFastForward_Click(null, null);
+            _controlpanelbusy = true;
         }
 
         /// <summary>

@@ -154,12 +154,12 @@ namespace MCIControl
             if (e.KeyCode == Keys.P)
             {
                 ScreenCapture sc = new ScreenCapture();
-                string ststr = DateTime.Now.ToString("yyyyMMddhhmmss");
+                string ststr = DateTime.Now.ToString("yyyyMMddHHmmss");
                 try
                 {
-                    Image img = sc.CaptureWindow(this.Handle);
-                    img.Save(System.IO.Path.Combine(Application.StartupPath, ststr + "_" + _nextnum + ".jpg"),
-                             System.Drawing.Imaging.ImageFormat.Jpeg);
+                    using (Image img = sc.CaptureWindow(this.Handle))
+                        img.Save(System.IO.Path.Combine(Application.StartupPath, ststr + "_" + _nextnum + ".jpg"),
+                                 System.Drawing.Imaging.ImageFormat.Jpeg);
 
                     MessageBox.Show("Capture to " + ststr + "_" + _nextnum + ".jpg" +
                                      " from window handle " + this.Handle.ToString());

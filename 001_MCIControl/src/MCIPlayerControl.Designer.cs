@@ -28,6 +28,7 @@ namespace MCIControl
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.trackBar1 = new System.Windows.Forms.TrackBar();
             this.labelFastForward = new System.Windows.Forms.Label();
             this.labelPausePlay = new System.Windows.Forms.Label();
@@ -35,7 +36,7 @@ namespace MCIControl
             this.labelCaption = new System.Windows.Forms.Label();
             this.labelAudio = new System.Windows.Forms.Label();
             this.labelViewer = new System.Windows.Forms.Label();
-            this.timer1 = new System.Windows.Forms.Timer();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.labelClose = new System.Windows.Forms.Label();
             this.labelPlayStatus = new System.Windows.Forms.Label();
             this.labelSlowMotion = new System.Windows.Forms.Label();
@@ -44,8 +45,8 @@ namespace MCIControl
             this.pnlControls = new System.Windows.Forms.Panel();
             this.pnlPlayBackControls = new System.Windows.Forms.Panel();
             this.pnlScreenControl = new System.Windows.Forms.Panel();
-            this.timerReverse = new System.Windows.Forms.Timer();
-            this.timerForward = new System.Windows.Forms.Timer();
+            this.timerReverse = new System.Windows.Forms.Timer(this.components);
+            this.timerForward = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.trackBar1)).BeginInit();
             this.pnlControls.SuspendLayout();
             this.pnlPlayBackControls.SuspendLayout();

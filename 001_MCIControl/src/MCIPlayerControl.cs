@@ -688,20 +688,23 @@ namespace MCIControl
                 FrameRate = 0;
                 this.FilePath = filename;
                 string com = "";
-                // Any device already open under this alias is closed first. Reopening the same
-                // alias without this step would make the open fail.
+                // Any device already open under this alias is closed first, which ends any stepping
+                // on it. Reopening the same alias without this step would make the open fail.
                 com = "close " + alias;
                 _MCISendString(com);
+                if ((PlayBackStatus == "forward") || (PlayBackStatus == "reverse"))
+                    PlayBackStatus = "stop";
                 // Opens through the mpegvideo device and renders as a child window of pnlVideo, so
                 // the video moves with the panel. The alias is a number, and every later command
                 // addresses the device by that same number.
                 com = "open " + '"' + "mpegvideo!" + filename + '"' + " alias " + alias + " parent " + pnlVideo.Handle + " style child wait";
                 string message = _MCISendString(com);
 
-                // The open command returns the text "1" on success. Any other reply, including an
-                // error message from mciGetErrorString, means the file could not be opened, and
-                // the method stops before the loaded state changes.
-                if (message != "1")
+                // The open command returns the device's number on success. Any other reply,
+                // including an error message from mciGetErrorString, means the file could not be
+                // opened, and the method stops before the loaded state changes.
+                int deviceId;
+                if (!int.TryParse(message, out deviceId) || deviceId < 1)
                     return false;
 
                 // Positions, lengths and seeks are all exchanged in milliseconds from here on.
@@ -741,6 +744,10 @@ namespace MCIControl
             }
             catch (Exception)
             { }
+            // A device that opened but could not be placed or read, as for a file with no video,
+            // is closed again.
+            if (!Isloaded)
+                _MCISendString("close " + alias);
             return Isloaded;
         }
 
@@ -851,8 +858,6 @@ namespace MCIControl
                      #endregion
                      break;
              }
-            if (PlayBackStatusChangedEvent != null)
-                PlayBackStatusChangedEvent(this, new EventArgs());
             if (this.PlayBackStatus == "forward")
             {
                 if (!timerForward.Enabled)
@@ -900,8 +905,6 @@ namespace MCIControl
                     #endregion
                     break;
             }
-            if (PlayBackStatusChangedEvent != null)
-                PlayBackStatusChangedEvent(this, new EventArgs());
             if (this.PlayBackStatus == "reverse")
             {
                 if (!timerReverse.Enabled)
@@ -1225,6 +1228,9 @@ namespace MCIControl
             _isloaded = false;
             Caption = "";
             timer1.Enabled = false;
+            // Leaving "forward" or "reverse" stops the step timers before they reach the closed device.
+            if ((PlayBackStatus == "forward") || (PlayBackStatus == "reverse"))
+                PlayBackStatus = "stop";
             trackBar1.Value = 0;
             labelPlayStatus.Text = "";
         }
