@@ -96,7 +96,7 @@ namespace Tests
                 Assert.True(main.OpenPlayFile(edit.DialogResult, null));
                 Assert.Equal(new long[] { 0 }, main.numericDataHelper.EditList.Keys);
 
-                Find<Button>(edit, "button1").PerformClick();
+                Find<Button>(edit, "btnEditFile").PerformClick();
                 Assert.Equal(DialogResult.Yes, edit.DialogResult);
                 string csv = TempFile("0,0,0\n12.6,1,30\n");
                 Assert.True(main.OpenPlayFile(edit.DialogResult, csv));

@@ -184,7 +184,7 @@ namespace MCIControl
             this.labelSnapShot.Size = new System.Drawing.Size(47, 33);
             this.labelSnapShot.TabIndex = 22;
             this.labelSnapShot.Text = "µ";
-            this.labelSnapShot.Click += new System.EventHandler(this.label2_Click);
+            this.labelSnapShot.Click += new System.EventHandler(this.labelSnapShot_Click);
             // 
             // labelFullScreen
             // 
@@ -212,7 +212,7 @@ namespace MCIControl
             this.Text = "FormOverlay";
             this.TopMost = true;
             this.TransparencyKey = System.Drawing.Color.White;
-            this.Activated += new System.EventHandler(this.FormMouseFilter_Activated);
+            this.Activated += new System.EventHandler(this.FormOverlay_Activated);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.FormOverlay_KeyPress);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FormOverlay_KeyUp);
             this.Resize += new System.EventHandler(this.FormOverlay_Resize);

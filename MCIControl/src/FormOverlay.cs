@@ -23,7 +23,7 @@ namespace MCIControl
         /// <summary>
         /// The viewer is raised first, then the overlay, so the overlay stays above the video.
         /// </summary>
-        private void FormMouseFilter_Activated(object sender, EventArgs e)
+        private void FormOverlay_Activated(object sender, EventArgs e)
         {
             if(_parent != null)
             {
@@ -149,7 +149,7 @@ namespace MCIControl
             _parent.FormViewer_KeyUp(null, new KeyEventArgs(Keys.F11));
         }
 
-        private void label2_Click(object sender, EventArgs e)
+        private void labelSnapShot_Click(object sender, EventArgs e)
         {
             _parent.FormViewer_KeyUp(null, new KeyEventArgs(Keys.P));
         }

@@ -16,7 +16,7 @@ namespace NumericDataGen
         private void InitializeComponent()
         {
             this.btnNewFile = new global::System.Windows.Forms.Button();
-            this.button1 = new global::System.Windows.Forms.Button();
+            this.btnEditFile = new global::System.Windows.Forms.Button();
             this.SuspendLayout();
             //
             // btnNewFile
@@ -30,23 +30,23 @@ namespace NumericDataGen
             this.btnNewFile.UseVisualStyleBackColor = true;
             this.btnNewFile.Click += new global::System.EventHandler(this.btnNewFile_Click);
             //
-            // button1
+            // btnEditFile
             //
-            this.button1.Location = new global::System.Drawing.Point(246, 35);
-            this.button1.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
-            this.button1.Name = "button1";
-            this.button1.Size = new global::System.Drawing.Size(155, 111);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "プレイファイルを\r\n編集する";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new global::System.EventHandler(this.button1_Click);
+            this.btnEditFile.Location = new global::System.Drawing.Point(246, 35);
+            this.btnEditFile.Margin = new global::System.Windows.Forms.Padding(3, 5, 3, 5);
+            this.btnEditFile.Name = "btnEditFile";
+            this.btnEditFile.Size = new global::System.Drawing.Size(155, 111);
+            this.btnEditFile.TabIndex = 1;
+            this.btnEditFile.Text = "プレイファイルを\r\n編集する";
+            this.btnEditFile.UseVisualStyleBackColor = true;
+            this.btnEditFile.Click += new global::System.EventHandler(this.btnEditFile_Click);
             //
             // frmVorzeEdit
             //
             this.AutoScaleDimensions = new global::System.Drawing.SizeF(8F, 20F);
             this.AutoScaleMode = global::System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new global::System.Drawing.Size(448, 184);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnEditFile);
             this.Controls.Add(this.btnNewFile);
             this.Font = new global::System.Drawing.Font("Meiryo", 9.75F, global::System.Drawing.FontStyle.Underline, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -62,6 +62,6 @@ namespace NumericDataGen
         #endregion
 
         private global::System.Windows.Forms.Button btnNewFile;
-        private global::System.Windows.Forms.Button button1;
+        private global::System.Windows.Forms.Button btnEditFile;
     }
 }

@@ -17,7 +17,7 @@ namespace NumericDataGen
             this.DialogResult = System.Windows.Forms.DialogResult.No;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnEditFile_Click(object sender, EventArgs e)
         {
             // Yes means edit an existing script.
             this.DialogResult = System.Windows.Forms.DialogResult.Yes;
