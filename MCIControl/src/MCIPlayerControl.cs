@@ -255,7 +255,7 @@ namespace MCIControl
                 float wide, high;
 
                 wide = float.Parse(data[2]) / float.Parse(data[3]);
-                high = (float)width / (float)height;
+                high = (float)width / height;
 
                 if (wide < high)
                     width = (int)(height * wide);
@@ -298,32 +298,32 @@ namespace MCIControl
             if (len >= 0x1000000000000000) // Exabyte
             {
                 suffix = "EB";
-                readable = (double)(len >> 50);
+                readable = len >> 50;
             }
             else if (len >= 0x4000000000000) // Petabyte
             {
                 suffix = "PB";
-                readable = (double)(len >> 40);
+                readable = len >> 40;
             }
             else if (len >= 0x10000000000) // Terabyte
             {
                 suffix = "TB";
-                readable = (double)(len >> 30);
+                readable = len >> 30;
             }
             else if (len >= 0x40000000) // Gigabyte
             {
                 suffix = "GB";
-                readable = (double)(len >> 20);
+                readable = len >> 20;
             }
             else if (len >= 0x100000) // Megabyte
             {
                 suffix = "MB";
-                readable = (double)(len >> 10);
+                readable = len >> 10;
             }
             else if (len >= 0x400) // Kilobyte
             {
                 suffix = "KB";
-                readable = (double)len;
+                readable = len;
             }
             else
             {
@@ -387,9 +387,7 @@ namespace MCIControl
             minutes = seconds / 60;
 
             // Example: 3725500 ms gives 1 hour, 2 minutes, 5 seconds and 500 ms.
-            TimeSpan ts = new TimeSpan(0, (minutes / 60), (minutes % 60), (seconds % 60), milliseconds);
-
-            return ts;
+            return new TimeSpan(0, (minutes / 60), (minutes % 60), (seconds % 60), milliseconds);
         }
         #endregion
 
@@ -542,7 +540,6 @@ namespace MCIControl
                 // The built-in bar is removed before the handlers are attached to the external
                 // one, so position updates and seeks follow the bar the host supplies.
                 this.Controls.Remove(trackBar1);
-                trackBar1 = null;
                 trackBar1 = trackBar;
                 trackBar1.Scroll += new EventHandler(trackBar1_Scroll);
                 trackBar1.ValueChanged += new EventHandler(trackBar1_ValueChanged);
@@ -581,7 +578,7 @@ namespace MCIControl
             Size defaultSize = GetDefaultSize();
             // If the source size could not be read, the height is 0 and the ratio becomes infinite
             // or NaN.
-            float aspectRatio = float.Parse(defaultSize.Width.ToString()) / float.Parse(defaultSize.Height.ToString());
+            float aspectRatio = (float)defaultSize.Width / defaultSize.Height;
             int videoX = 0,
             videoY = 0,
             videoWidth = maxSize.Width,
@@ -969,7 +966,7 @@ namespace MCIControl
             int value = Convert.ToInt32(CurrentPosition.TotalMilliseconds + milliseconds);
             if (value >= duration)
                 value = duration;
-            this.trackBar1.Value = Convert.ToInt32(value / 1000);
+            this.trackBar1.Value = value / 1000;
             _seekPlayPostion(trackBar1.Value * 1000);
             string com = ("play " + Alias);
             _MCISendString(com);
@@ -1008,7 +1005,7 @@ namespace MCIControl
             int value = Convert.ToInt32(CurrentPosition.TotalMilliseconds - milliseconds);
             if (value <= 0)
                 value = 0;
-            this.trackBar1.Value = Convert.ToInt32(value / 1000);
+            this.trackBar1.Value = value / 1000;
             _seekPlayPostion(trackBar1.Value * 1000);
             string com = ("play " + Alias);
             _MCISendString(com);
@@ -1108,7 +1105,6 @@ namespace MCIControl
             if (!Isloaded)
                 return;
 
-            String playbackStatus = PlayBackStatus;
             int length = Int32.Parse(GetPlayLength());
             if (length > 0)
             {
@@ -1294,7 +1290,6 @@ namespace MCIControl
         {
             if (!Isloaded)
                 return;
-            String playbackStatus = PlayBackStatus;
             int length = Int32.Parse(GetPlayLength());
             int _position = 100;
             _pausePlay();

@@ -10,9 +10,7 @@ namespace NumericDataGen
             var ip = bmp.GetHicon(); 
 
             // The Icon does not own this handle; disposing it leaves the handle allocated.
-            var iconFromBmp = Icon.FromHandle(ip);
-
-            return iconFromBmp;
+            return Icon.FromHandle(ip);
         }
 
         public static Icon GetAppIcon()

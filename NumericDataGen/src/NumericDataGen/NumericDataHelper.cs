@@ -16,9 +16,7 @@ namespace NumericDataGen
             get {
                 if (PlayList.Count > 0)
                 {
-                    int val = Convert.ToInt32(PlayList.Last().Key);
-                    val = val / 10;
-                    return val;
+                    return Convert.ToInt32(PlayList.Last().Key) / 10;
                 }
                 else return 0;
             }
