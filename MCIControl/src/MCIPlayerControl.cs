@@ -292,8 +292,8 @@ namespace MCIControl
             // divided by 1024 once more, which keeps three decimals. Example: 1572864 is shifted
             // right by 10 to get 1536, then divided by 1024 to give "1.5 MB".
             var sign = len < 0 ? "-" : "";
-            double readable = (len < 0 ? -len : len);
             len = (len < 0 ? -len : len);
+            double readable = len;
             string suffix;
             if (len >= 0x1000000000000000) // Exabyte
             {
